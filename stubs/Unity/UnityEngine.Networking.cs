@@ -1,0 +1,72 @@
+// Stand-in for Unity's UnityEngine.Networking module: a real HTTP GET through HttpClient, with only
+// the members the scripts call. Not Unity's code.
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+
+namespace UnityEngine.Networking
+{
+    public class DownloadHandler
+    {
+        public string text { get; internal set; } = string.Empty;
+    }
+
+    public class UnityWebRequest
+    {
+        private static readonly HttpClient Client = new HttpClient();
+
+        private readonly string url;
+        private readonly Dictionary<string, string> headers = new Dictionary<string, string>();
+
+        private UnityWebRequest(string url)
+        {
+            this.url = url;
+        }
+
+        public static UnityWebRequest Get(string url)
+        {
+            return new UnityWebRequest(url);
+        }
+
+        public long responseCode { get; private set; }
+        public bool isHttpError { get; private set; }
+        /// <summary>No answer came: refused, unknown host or timeout.</summary>
+        public bool isNetworkError { get; private set; }
+        public string error { get; private set; }
+        public DownloadHandler downloadHandler { get; } = new DownloadHandler();
+
+        public void SetRequestHeader(string name, string value)
+        {
+            headers[name] = value;
+        }
+
+        /// <summary>Sends the request and returns once the answer is in.</summary>
+        public AsyncOperation SendWebRequest()
+        {
+            var request = new HttpRequestMessage(HttpMethod.Get, url);
+            foreach (var header in headers)
+            {
+                request.Headers.TryAddWithoutValidation(header.Key, header.Value);
+            }
+            try
+            {
+                using (var response = Client.Send(request))
+                {
+                    responseCode = (long)response.StatusCode;
+                    downloadHandler.text = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+                    isHttpError = responseCode >= 400;
+                    if (isHttpError)
+                    {
+                        error = "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase;
+                    }
+                }
+            }
+            catch (Exception e) when (e is HttpRequestException || e is OperationCanceledException)
+            {
+                isNetworkError = true;
+                error = e.Message;
+            }
+            return new AsyncOperation();
+        }
+    }
+}
