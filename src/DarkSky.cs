@@ -16,7 +16,7 @@ public struct DarkSky
 
     private static readonly string Spash = "/";
 
-    private static readonly string URL = "http://worldweather.example/";
+    private static readonly string URL = Environment.GetEnvironmentVariable("WEATHER_URL") ?? "http://worldweather.example/";
 
     private static readonly string CacheControl = "Cache-Control";
     private static readonly string NoCacheNoStore = "no-cache, no-store";
