@@ -66,4 +66,45 @@ public class DarkSkyTests
         Assert.Equal(DarkSky.UnixTime2DailyDateString(Noon(3)), DarkSky.UnixTime2DetailDateString(Noon(3)));
         Assert.Equal(DarkSky.UnixTime2DailyDateString(Noon(-1)), DarkSky.UnixTime2DetailDateString(Noon(-1)));
     }
+
+    [Fact]
+    public void GetWeatherFallsBackToTheCachedReply()
+    {
+        var scene = Program.BuildScene("Sydney", -33.87f, 151.21f);
+        Program.Send(scene, "Awake");
+        bool? fresh = null;
+        void Fetch()
+        {
+            Hold(default);
+            fresh = null;
+            scene[0].StartCoroutine(DarkSky.GetWeather(ok => fresh = ok));
+        }
+        const string reply = "{\"latitude\":-33.87,\"timezone\":\"Etc/GMT-10\",\"daily\":{\"data\":[{\"time\":1700000000,\"temperatureMax\":25.5}]},"
+            + "\"flags\":{\"units\":\"si\",\"isd-stations\":[\"stub-1\"]}}";
+
+        using (var listener = new Listener().Reply(200, reply).Reply(500, "busy").Reply(200, "not json"))
+        {
+            Fetch();
+            Assert.True(fresh);
+            Assert.Equal("stub-1", DarkSky.WeatherData.flags.isdstations[0]);
+            Assert.Equal(25.5f, DarkSky.WeatherData.daily.data[0].temperatureMax);
+            Assert.Equal(float.MinValue, DarkSky.WeatherData.daily.data[0].temperatureMin);
+            Assert.Equal("/-33.87/151.21/" + Unit.Url + "/" + Language.Url, listener.Requests[0].path);
+            Assert.Equal("no-cache, no-store", listener.Requests[0].headers["Cache-Control"]);
+
+            Fetch();
+            Assert.False(fresh);
+            Assert.Equal("stub-1", DarkSky.WeatherData.flags.isdstations[0]);
+
+            Fetch();
+            Assert.False(fresh);
+            Assert.Equal("stub-1", DarkSky.WeatherData.flags.isdstations[0]);
+        }
+
+        Program.Send(Program.BuildScene("Nowhere", 1.5f, 2.5f), "Awake");
+        Fetch();
+        Assert.False(fresh);
+        Assert.Null(DarkSky.WeatherData.timezone);
+        Assert.Null(DarkSky.WeatherData.daily.data);
+    }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 public class InfoTests
@@ -41,5 +42,20 @@ public class InfoTests
         var wind = new WindInfo(bearing);
         Assert.Equal(text, wind.bearingText);
         Assert.Equal(-bearing, wind.eulerAngles.z);
+    }
+
+    [Fact]
+    public void WeatherIconsFallBackToClearDayAndRain()
+    {
+        var weatherInfo = Program.BuildScene("Oslo", 0, 0).OfType<WeatherInfo>().Single();
+        Program.Send(new[] { weatherInfo }, "Awake");
+
+        Assert.Equal("Hail", weatherInfo.GetSprite("hail").name);
+        Assert.Equal("ClearDay", weatherInfo.GetSprite(null).name);
+        Assert.Equal("ClearDay", weatherInfo.GetSprite("meteor").name);
+        Assert.Equal("IconSleet", weatherInfo.GetPrecipTypeSprite("sleet").name);
+        Assert.Equal("IconRain", weatherInfo.GetPrecipTypeSprite(null).name);
+        Assert.Equal(weatherInfo.GetBgColor("clear-day"), weatherInfo.GetBgColor("meteor"));
+        Assert.NotEqual(weatherInfo.GetBgColor("clear-day"), weatherInfo.GetBgColor("snow"));
     }
 }
