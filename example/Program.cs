@@ -46,14 +46,15 @@ public static class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            var toggle = line.Trim() == "period" ? period : line.Trim() == "granularity" ? (ToggleManager)granularity : null;
+            var tap = line.Trim();
+            var toggle = tap == "period" ? period : tap == "granularity" ? (ToggleManager)granularity : null;
             if (toggle == null)
             {
                 Console.WriteLine("taps: period, granularity");
                 continue;
             }
             ((Button)Get(toggle, "Button")).onClick.Invoke();
-            PrintToggle(line.Trim(), toggle);
+            PrintToggle(tap, toggle);
         }
         return 0;
     }

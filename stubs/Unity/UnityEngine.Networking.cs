@@ -1,7 +1,6 @@
 // Stand-in for Unity's UnityEngine.Networking module: a real HTTP GET through HttpClient, with only
 // the members the scripts call. Not Unity's code.
 using System;
-using System.Collections.Generic;
 using System.Net.Http;
 
 namespace UnityEngine.Networking
@@ -15,12 +14,11 @@ namespace UnityEngine.Networking
     {
         private static readonly HttpClient Client = new HttpClient();
 
-        private readonly string url;
-        private readonly Dictionary<string, string> headers = new Dictionary<string, string>();
+        private readonly HttpRequestMessage request;
 
         private UnityWebRequest(string url)
         {
-            this.url = url;
+            request = new HttpRequestMessage(HttpMethod.Get, url);
         }
 
         public static UnityWebRequest Get(string url)
@@ -37,17 +35,12 @@ namespace UnityEngine.Networking
 
         public void SetRequestHeader(string name, string value)
         {
-            headers[name] = value;
+            request.Headers.TryAddWithoutValidation(name, value);
         }
 
         /// <summary>Sends the request and returns once the answer is in.</summary>
         public AsyncOperation SendWebRequest()
         {
-            var request = new HttpRequestMessage(HttpMethod.Get, url);
-            foreach (var header in headers)
-            {
-                request.Headers.TryAddWithoutValidation(header.Key, header.Value);
-            }
             try
             {
                 using (var response = Client.Send(request))
