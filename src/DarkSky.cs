@@ -142,38 +142,40 @@ public struct DarkSky
 
         url.Insert(0, URL);
 
-        var request = UnityWebRequest.Get(url.ToString());
-        // Asks not to be served a stored copy along the way.
-        request.SetRequestHeader(CacheControl, NoCacheNoStore);
-
-        yield return request.SendWebRequest();
-
-        if (request.isHttpError || request.isNetworkError)
+        using (var request = UnityWebRequest.Get(url.ToString()))
         {
-            Debug.Log("responseCode:[" + request.responseCode + "] error:[" + request.error + "] text:[" + request.downloadHandler.text + "]");
-        }
-        else
-        {
-            var response = request.downloadHandler.text;
+            // Asks not to be served a stored copy along the way.
+            request.SetRequestHeader(CacheControl, NoCacheNoStore);
 
-            // Renames the key before parsing so JsonUtility can fill Flags.isdstations. This is
-            // plain text replacement, so the same substring anywhere else in the reply changes
-            // too.
-            response = new StringBuilder(response).Replace(IsdStationsFrom, IsdStationsTo).ToString();
+            yield return request.SendWebRequest();
 
-            try
+            if (request.isHttpError || request.isNetworkError)
             {
-                // Parsed before saving, so a reply that throws never replaces the cache.
-                WeatherData = JsonUtility.FromJson<Weather>(response);
-                SaveCachedWeather(cachedWeatherKey, response);
-
-                cb(true);
-                // Stops here so the cache fallback below can't overwrite fresh data.
-                yield break;
+                Debug.Log("responseCode:[" + request.responseCode + "] error:[" + request.error + "] text:[" + request.downloadHandler.text + "]");
             }
-            catch (Exception e)
+            else
             {
-                Debug.Log("JSON Error" + "\n" + e.Message + "\n" + response);
+                var response = request.downloadHandler.text;
+
+                // Renames the key before parsing so JsonUtility can fill Flags.isdstations. This is
+                // plain text replacement, so the same substring anywhere else in the reply changes
+                // too.
+                response = new StringBuilder(response).Replace(IsdStationsFrom, IsdStationsTo).ToString();
+
+                try
+                {
+                    // Parsed before saving, so a reply that throws never replaces the cache.
+                    WeatherData = JsonUtility.FromJson<Weather>(response);
+                    SaveCachedWeather(cachedWeatherKey, response);
+
+                    cb(true);
+                    // Stops here so the cache fallback below can't overwrite fresh data.
+                    yield break;
+                }
+                catch (Exception e)
+                {
+                    Debug.Log("JSON Error" + "\n" + e.Message + "\n" + response);
+                }
             }
         }
 

@@ -10,7 +10,7 @@ namespace UnityEngine.Networking
         public string text { get; internal set; } = string.Empty;
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         private static readonly HttpClient Client = new HttpClient();
 
@@ -60,6 +60,11 @@ namespace UnityEngine.Networking
                 error = e.Message;
             }
             return new AsyncOperation();
+        }
+
+        public void Dispose()
+        {
+            request.Dispose();
         }
     }
 }
