@@ -128,9 +128,9 @@ public struct DarkSky
     internal static IEnumerator GetWeather(Action<bool> cb)
     {
         var url = new StringBuilder();
-        url.Append(FennonixCodec.Encode(AreaManager.Current.lat.ToString()));
+        url.Append(FennonixCodec.Encode(AreaManager.Current.lat.ToString(CultureInfo.InvariantCulture)));
         url.Append(Spash);
-        url.Append(FennonixCodec.Encode(AreaManager.Current.lon.ToString()));
+        url.Append(FennonixCodec.Encode(AreaManager.Current.lon.ToString(CultureInfo.InvariantCulture)));
         url.Append(Spash);
         url.Append(Unit.Url);
         url.Append(Spash);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Reflection;
 using NodaTime;
 using Xunit;
@@ -84,7 +85,11 @@ public class DarkSkyTests
 
         using (var listener = new Listener().Reply(200, reply).Reply(500, "busy").Reply(200, "not json"))
         {
+            var culture = CultureInfo.CurrentCulture;
+            // A device that writes decimals with a comma still asks for the point form.
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             Fetch();
+            CultureInfo.CurrentCulture = culture;
             Assert.True(fresh);
             Assert.Equal("stub-1", DarkSky.WeatherData.flags.isdstations[0]);
             Assert.Equal(25.5f, DarkSky.WeatherData.daily.data[0].temperatureMax);
