@@ -14,7 +14,7 @@ public struct DarkSky
 {
     private static readonly string NotSet = "-";
 
-    private static readonly string Spash = "/";
+    private static readonly string Slash = "/";
 
     private static readonly string URL = Environment.GetEnvironmentVariable("WEATHER_URL") ?? "http://worldweather.example/";
 
@@ -129,11 +129,11 @@ public struct DarkSky
     {
         var url = new StringBuilder();
         url.Append(FennonixCodec.Encode(AreaManager.Current.lat.ToString(CultureInfo.InvariantCulture)));
-        url.Append(Spash);
+        url.Append(Slash);
         url.Append(FennonixCodec.Encode(AreaManager.Current.lon.ToString(CultureInfo.InvariantCulture)));
-        url.Append(Spash);
+        url.Append(Slash);
         url.Append(Unit.Url);
-        url.Append(Spash);
+        url.Append(Slash);
         url.Append(Language.Url);
 
         // Taken before the base address is prepended, so the cache key is the path alone and stays
