@@ -28,9 +28,9 @@ public struct DarkSky
     private const string UnitCa = "ca";
     private const string UnitSi = "si";
 
-    private static readonly string DateTimeFormatA = "ddd, MMM d";
-    private static readonly string DateTimeFormatB = "MMM d HH:mm";
-    private static readonly string DateTimeFormatC = "HH:mm";
+    private static readonly string DailyDateFormat = "ddd, MMM d";
+    private static readonly string DateTimeFormat = "MMM d HH:mm";
+    private static readonly string TimeFormat = "HH:mm";
 
     private static readonly string Today = "(Today)";
     private static readonly string Tomorrow = "(Tomorrow)";
@@ -234,17 +234,17 @@ public struct DarkSky
 
     internal static string UnixTime2DailyDateString(long value)
     {
-        return UnixTime2ZonedDateTimeString(value, DateTimeFormatA);
+        return UnixTime2ZonedDateTimeString(value, DailyDateFormat);
     }
 
     internal static string UnixTime2DateTimeString(long value)
     {
-        return UnixTime2ZonedDateTimeString(value, DateTimeFormatB);
+        return UnixTime2ZonedDateTimeString(value, DateTimeFormat);
     }
 
     internal static string UnixTime2TimeString(long value)
     {
-        return UnixTime2ZonedDateTimeString(value, DateTimeFormatC);
+        return UnixTime2ZonedDateTimeString(value, TimeFormat);
     }
 
     /// <summary>
