@@ -294,12 +294,12 @@ public struct DarkSky
         var unit = string.Empty;
         switch (WeatherData.flags.units)
         {
-            case "us":
+            case UnitUs:
                 unit = "°F";
                 break;
-            case "uk2":
-            case "ca":
-            case "si":
+            case UnitUk2:
+            case UnitCa:
+            case UnitSi:
             default:
                 unit = "°C";
                 break;
@@ -316,12 +316,12 @@ public struct DarkSky
         var unit = string.Empty;
         switch (WeatherData.flags.units)
         {
-            case "us":
+            case UnitUs:
                 unit = "in/h";
                 break;
-            case "uk2":
-            case "ca":
-            case "si":
+            case UnitUk2:
+            case UnitCa:
+            case UnitSi:
             default:
                 unit = "mm/h";
                 break;
@@ -339,12 +339,12 @@ public struct DarkSky
         var unit = string.Empty;
         switch (WeatherData.flags.units)
         {
-            case "us":
+            case UnitUs:
                 unit = "in";
                 break;
-            case "uk2":
-            case "ca":
-            case "si":
+            case UnitUk2:
+            case UnitCa:
+            case UnitSi:
             default:
                 unit = "cm";
                 break;
@@ -362,14 +362,14 @@ public struct DarkSky
         // Here and in Visibility2String, "uk2" follows "us" with miles. Only "ca" gets km/h.
         switch (WeatherData.flags.units)
         {
-            case "us":
-            case "uk2":
+            case UnitUs:
+            case UnitUk2:
                 unit = "mi/h";
                 break;
-            case "ca":
+            case UnitCa:
                 unit = "km/h";
                 break;
-            case "si":
+            case UnitSi:
             default:
                 unit = "m/s";
                 break;
@@ -387,12 +387,12 @@ public struct DarkSky
         // Only the label differs between unit systems; the number is shown as received.
         switch (WeatherData.flags.units)
         {
-            case "us":
+            case UnitUs:
                 unit = "mbar";
                 break;
-            case "uk2":
-            case "ca":
-            case "si":
+            case UnitUk2:
+            case UnitCa:
+            case UnitSi:
             default:
                 unit = "hPa";
                 break;
@@ -409,12 +409,12 @@ public struct DarkSky
         var unit = string.Empty;
         switch (WeatherData.flags.units)
         {
-            case "us":
-            case "uk2":
+            case UnitUs:
+            case UnitUk2:
                 unit = "mi";
                 break;
-            case "ca":
-            case "si":
+            case UnitCa:
+            case UnitSi:
             default:
                 unit = "km";
                 break;
