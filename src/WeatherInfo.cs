@@ -119,9 +119,9 @@ class WeatherInfo : MonoBehaviour
     /// <summary>
     /// Anything other than "snow" or "sleet", including null, shows the rain icon.
     /// </summary>
-    internal Sprite GetPrecipTypeSprite(string icon)
+    internal Sprite GetPrecipTypeSprite(string precipType)
     {
-        switch (icon)
+        switch (precipType)
         {
             case PrecipTypeRain:
             default:
